@@ -75,6 +75,7 @@ public class GameController : MyBehaviour
 	// Use this for initialization
 	void Start ()
 	{
+		Admob.RequestBanner();
 		changeBackgroundQuestion();
 		loadResources();
 		
@@ -172,6 +173,7 @@ public class GameController : MyBehaviour
 	
 	void OnDestroy()
 	{
+		Admob.DestroyAdsBanner();
 		screenshot = null;
 		texture2d = null;
 	}
@@ -217,8 +219,26 @@ public class GameController : MyBehaviour
 	
 	void loadResources()
 	{
+		if(Public.sprLetter == null)
+		{
+			Public.sprLetter = loadSprites("letter/", Public.letter);
+			Public.sprNumber = loadSprites("number/", Public.number);
+			Public.sprLetter_White = loadSprites("letter_white/", Public.letter);
+			Public.sprNumber_White = loadSprites("number_white/", Public.number);
+			Public.sprButton = loadSprites("button/", "012".ToCharArray());
+			Public.sprBackSpace = Resources.Load<Sprite>("backspace");
+			Public.sprMessageFacebook = loadSprites("message_facebook/", "0123".ToCharArray());
+		}
 		sprButton = Public.sprButton;
 		sprMessageFacebook = Public.sprMessageFacebook;
+	}
+	
+	Sprite[] loadSprites(string path, char[] names)
+	{
+		Sprite[] sprites = new Sprite[names.Length];
+		for(int i = 0; i < names.Length; i++)
+			sprites[i] = Resources.Load<Sprite>(path + names[i]);
+		return sprites;
 	}
 	
 	private void initialQuestion1()
