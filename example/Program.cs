@@ -80,8 +80,8 @@ public static class Program
 		foreach (GameObject dialog in new GameObject[] { game.dialog1, game.dialog2, game.dialog_update, game.dialogOpenLetter, game.dialoganswerfalse, game.dialoganswertrue, game.dialogFacebook })
 			if (dialog.activeSelf)
 				text += "\nopen: " + dialog.name + " (" + string.Join(" ", Object.FindObjectsOfType<BoxCollider2D>().Where(b => b.transform.parent == dialog.transform && b.name.Contains("_")).Select(b => b.name)) + ")";
-		foreach (GUIText guiText in Object.FindObjectsOfType<GUIText>())
-			text += "\n  " + guiText.text.Replace("\n", "\n  ");
+		foreach (string line in Object.FindObjectsOfType<GUIText>().Select(t => t.text).Concat(GUI.labels.Skip(2)))
+			text += "\n  " + line.Replace("\n", "\n  ");
 		if (Object.FindObjectsOfType<DialogProgress>().Length > 1)
 			text += "\nposting...";
 		if (game.dialogMessage.activeSelf)

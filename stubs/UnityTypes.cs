@@ -137,11 +137,16 @@ namespace UnityEngine
 	{
 		public static GUISkin skin;
 		public static Color color;
-		// stand-in only: the texts labelled in this frame
+		// stand-in only: the texts labelled or edited in this frame
 		public static List<string> labels = new List<string>();
 
 		public static void Label(Rect position, string text) { labels.Add(text); }
-		public static string TextField(Rect position, string text, GUIStyle style) { return text + Input.inputString; }
+
+		public static string TextField(Rect position, string text, GUIStyle style)
+		{
+			labels.Add(text + Input.inputString);
+			return text + Input.inputString;
+		}
 		public static void DrawTexture(Rect position, Texture2D image, ScaleMode scaleMode = ScaleMode.StretchToFill, bool alphaBlend = true, float imageAspect = 0) { }
 	}
 
