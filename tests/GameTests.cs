@@ -1,5 +1,3 @@
-using System;
-using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -7,21 +5,11 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 // The jobs of the scene "GamePlay", played through the example's scene and commands.
-public class GameTests : IDisposable
+public class GameTests : Logged
 {
-	private StringWriter log = new StringWriter();
-	private TextWriter console = Console.Out;
-
 	public GameTests()
 	{
-		Console.SetOut(log);
-		PlayerPrefs.DeleteAll();
 		PlayerPrefs.SetInt("showDialog2", 10);
-	}
-
-	public void Dispose()
-	{
-		Console.SetOut(console);
 	}
 
 	private static GameController start(int puzzle)

@@ -4,13 +4,13 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// The rules that the jobs rest on, part by part.
-public class RulesTests : IDisposable
+// Each test starts with no saved values and reads the log that it makes.
+public class Logged : IDisposable
 {
-	private StringWriter log = new StringWriter();
+	protected StringWriter log = new StringWriter();
 	private TextWriter console = Console.Out;
 
-	public RulesTests()
+	public Logged()
 	{
 		Console.SetOut(log);
 		PlayerPrefs.DeleteAll();
@@ -20,7 +20,11 @@ public class RulesTests : IDisposable
 	{
 		Console.SetOut(console);
 	}
+}
 
+// The rules that the jobs rest on, part by part.
+public class RulesTests : Logged
+{
 	[Fact]
 	public void gameDataSelectsByStatusAndIdAndCountsTheSolved()
 	{
