@@ -175,6 +175,8 @@ public class GameController : MyBehaviour
 	{
 		Admob.DestroyAdsBanner();
 		screenshot = null;
+		if (texture2d != null)
+			Destroy(texture2d);
 		texture2d = null;
 	}
 	
@@ -600,18 +602,27 @@ public class GameController : MyBehaviour
 
 	void openAnswer1 (int index1)
 	{
-		// Reveals the correct letter for this slot. The first tile carrying that character is
-		// hidden and linked to the slot.
+		// Reveals the correct letter for this slot. The first visible tile carrying that character
+		// is hidden and linked to the slot. When every such tile already sits in a slot, the one in
+		// a wrong slot is taken back from that slot.
 		string answer = objPuzzle.getAnswerUpper();
 		char c = answer [index1];
 		int size = arrAnswer2.Count;
 		index2 = 0;
 		for (; index2 < size; index2++) {
 			ObjLetter obj = (ObjLetter)arrAnswer2 [index2];
-			if (obj.getChar () == c) {
+			if (obj.getChar () == c && obj.isShow ()) {
 				obj.setShow (false);
 				obj.setIndexAnswer1 (index1);
 				break;
+			}
+		}
+		for (int i = 0; index2 == size && i < arrAnswer1.Count; i++) {
+			ObjLetter obj = (ObjLetter)arrAnswer1 [i];
+			if (obj.isShow () && obj.getChar () == c && answer [i] != c) {
+				obj.setShow (false);
+				showAnswer1 (i);
+				index2 = obj.getIndexAnswer2 ();
 			}
 		}
 		ObjLetter objAnswer = new ObjLetter (c, index1, index2, true);
@@ -855,6 +866,8 @@ public class GameController : MyBehaviour
 		
 		int width = Screen.width;
 		int height = Screen.height;
+		if (texture2d != null)
+			Destroy(texture2d);
 		texture2d = new Texture2D(width, height, TextureFormat.ARGB32, false);
 		// Read screen contents into the texture
 		texture2d.ReadPixels(new Rect(0, 0, width, height), 0, 0);

@@ -27,14 +27,14 @@ public class ScreenCordination : MonoBehaviour {
 			//X最大値より大きい場合は値を更新する
 			if( FindScreenCord.x > Topcomer.x)
 				Topcomer.x = FindScreenCord.x;
-			else if( FindScreenCord.x < Leftcomer.x)
+			if( FindScreenCord.x < Leftcomer.x)
 				Leftcomer.x = FindScreenCord.x;
 			
 			//Y最大値より大きい場合は値を更新する
 			if( FindScreenCord.y > UpRightTopcomer.x)
 				UpRightTopcomer.x = FindScreenCord.y;
 			//Y最小値より小さい場合は値を更新する
-			else if( FindScreenCord.y < Downcomer.x)
+			if( FindScreenCord.y < Downcomer.x)
 				Downcomer.x = FindScreenCord.y;
 		}		
 		//左下と左上のY座標の差を求める(横幅を求める)

@@ -37,7 +37,10 @@ namespace UnityEngine
 
 		public static void Destroy(Object obj)
 		{
-			GameObject gameObject = (GameObject)obj;
+			// A texture has nothing to free here.
+			GameObject gameObject = obj as GameObject;
+			if (gameObject == null)
+				return;
 			foreach (Transform child in gameObject.transform.children.ToArray())
 				Destroy(child.gameObject);
 			foreach (Component component in gameObject.components)

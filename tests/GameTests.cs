@@ -127,6 +127,19 @@ public class GameTests : Logged
 		Assert.Equal(1, Program.tiles().Count(c => c == '-'));
 		Assert.DoesNotContain('O', Program.tiles());
 		Assert.Equal("90", Program.digits(game.numberCoint));
+
+		// TAYPHAI: a free A tile is taken before a placed one, and once none is free, the A in a
+		// wrong slot moves to the revealed one.
+		start(2);
+		fill("A");
+		Program.command("click answer11");
+		Program.command("click dialogopenletter_yes");
+		Assert.Equal("AA_____", Program.slots());
+		Assert.DoesNotContain('A', Program.tiles());
+		Program.command("click answer15");
+		Program.command("click dialogopenletter_yes");
+		Assert.Equal("_A___A_", Program.slots());
+		Assert.DoesNotContain('A', Program.tiles());
 	}
 
 	[Fact]
