@@ -191,13 +191,13 @@ public class GameController : MyBehaviour
 		dialoganswerfalse.SetActive(false);
 		dialoganswertrue.SetActive(false);
 		dialogMessage.SetActive(false);
-		coint = PlayerPrefs.GetInt("COINT", 100);
+		coint = PlayerPrefs.GetInt(Public.COINT, Public.DEFAULT_COINT);
 	}
 	
 	void initial_puzzle_id()
 	{
-		level_id = PlayerPrefs.GetInt("LEVEL_ID", 1);
-		puzzle_id = PlayerPrefs.GetInt("PUZZLE_ID", -1);
+		level_id = PlayerPrefs.GetInt(Public.LEVEL_ID, 1);
+		puzzle_id = PlayerPrefs.GetInt(Public.PUZZLE_ID, -1);
 		if(puzzle_id == -1)
 		{
 			GameData gameData = new GameData();
@@ -210,7 +210,7 @@ public class GameController : MyBehaviour
 				int index = Random.Range(0, rd);
 				ObjPuzzle obj = (ObjPuzzle)arr[index];
 				puzzle_id = obj.getId();
-				PlayerPrefs.SetInt("PUZZLE_ID", puzzle_id);
+				PlayerPrefs.SetInt(Public.PUZZLE_ID, puzzle_id);
 			}
 			else
 			{
@@ -450,7 +450,7 @@ public class GameController : MyBehaviour
 				gameData.updateStatus(objPuzzle, 1);
 				// Clearing the saved puzzle id makes initial_puzzle_id choose a new puzzle when
 				// the scene reloads.
-				PlayerPrefs.DeleteKey("PUZZLE_ID");
+				PlayerPrefs.DeleteKey(Public.PUZZLE_ID);
 
 				showDialogAnswerTrue();
 				
@@ -582,7 +582,7 @@ public class GameController : MyBehaviour
 
 	void showCoint ()
 	{
-		int coint = PlayerPrefs.GetInt("COINT", 100);
+		int coint = PlayerPrefs.GetInt(Public.COINT, Public.DEFAULT_COINT);
 		numberCoint.GetComponent<Number>().number = coint;
 		numberCoint.GetComponent<Number>().showNumber();
 	}
@@ -590,9 +590,9 @@ public class GameController : MyBehaviour
 	void setCoint (int c)
 	{
 		// The in-memory total is persisted straight away. showCoint reads the value back from
-		// PlayerPrefs, with 100 as the starting balance.
+		// PlayerPrefs, with Public.DEFAULT_COINT as the starting balance.
 		coint += c;
-		PlayerPrefs.SetInt("COINT", coint);
+		PlayerPrefs.SetInt(Public.COINT, coint);
 	}
 
 	void showQuestionImage ()
