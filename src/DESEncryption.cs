@@ -64,7 +64,7 @@ public class DESEncryption {
 				byte[] key=passwordBytes.GetBytes(8);
 				using(CryptoStream cryptoStream=new CryptoStream(memoryStream,cryptoProvider.CreateDecryptor(key,firstEightBytes),CryptoStreamMode.Read))
 				{
-					using(StreamReader streamReader=new StreamReader((Stream)cryptoStream))
+					using(StreamReader streamReader=new StreamReader(cryptoStream))
 					{
 						plainText=streamReader.ReadToEnd();
 						return true;

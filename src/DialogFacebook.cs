@@ -113,7 +113,7 @@ public class DialogFacebook : MonoBehaviour {
 		Vector3 v1=Camera.main.ScreenToWorldPoint(v);
 		
 	    float new_width=width*v1.x/tempWidth;
-		new_width=new_width*(2f+(float)0.63f);
+		new_width=new_width*(2f+0.63f);
 		background_message.transform.localScale=new Vector3(new_width,height,0);
 	}
 	
