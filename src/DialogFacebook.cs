@@ -26,7 +26,7 @@ public class DialogFacebook : MonoBehaviour {
 	private float ratio_image;
 
 	
-	private GameObject dialogFace;
+	private GameObject dialogProgress;
 	
 	public AudioClip audio_click;
 	
@@ -105,8 +105,8 @@ public class DialogFacebook : MonoBehaviour {
 		//ajust size of background_message
 		float height=background_message.transform.localScale.y;
 		float tempWidth=0;
-		BoxCollider2D southCollider=background_message.GetComponent<BoxCollider2D>();
-		tempWidth=southCollider.size.x;
+		BoxCollider2D boxCollider=background_message.GetComponent<BoxCollider2D>();
+		tempWidth=boxCollider.size.x;
 		float width=background_message.transform.localScale.x;
 		
 		Vector3 v=new Vector3(width_image,Screen.height,0);
@@ -131,12 +131,12 @@ public class DialogFacebook : MonoBehaviour {
 		}
 		if(name=="dialog_facebook_share"){
 			
-			dialogFace=(GameObject)Instantiate(preDialogProgress,preDialogProgress.transform.position,preDialogProgress.transform.rotation);
+			dialogProgress=(GameObject)Instantiate(preDialogProgress,preDialogProgress.transform.position,preDialogProgress.transform.rotation);
 			StartCoroutine(postScreenShot());
 		}else if(name=="dialog_facebook_back"){
 			gameObject.SetActive(false);
-			if(dialogFace!=null){
-				Destroy(dialogFace);
+			if(dialogProgress!=null){
+				Destroy(dialogProgress);
 			}
 		}
 	}
@@ -154,8 +154,8 @@ public class DialogFacebook : MonoBehaviour {
 	
 	protected void CallbackPostScreenShot(FBResult result){
 		
-		if(dialogFace!=null){
-			Destroy(dialogFace);
+		if(dialogProgress!=null){
+			Destroy(dialogProgress);
 		}
 		
 		Sprite sprMessage=null;
