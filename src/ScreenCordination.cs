@@ -9,14 +9,14 @@ public class ScreenCordination : MonoBehaviour {
 	private float FindWidthInScreen(GameObject _TargetGameObject)
 	{
 		//左下の座標(取り出される値は0.0)
-		Vector2 Leftcomer = new Vector2( Screen.width, 0.0f );
+		Vector2 LeftCorner = new Vector2( Screen.width, 0.0f );
 		//右上の座標(取り出される値は Screen.width ,  Screen.height)
-		Vector2 Topcomer = new Vector2( 0.0f, 0.0f);
+		Vector2 RightCorner = new Vector2( 0.0f, 0.0f);
 		
 		//上下の座標(取り出される値は0.0)
-		Vector2 Downcomer = new Vector2( Screen.height, 0.0f );
+		Vector2 BottomCorner = new Vector2( Screen.height, 0.0f );
 		//右上の座標(取り出される値は  Screen.height)
-		Vector2 UpRightTopcomer = new Vector2( 0.0f, 0.0f);
+		Vector2 TopCorner = new Vector2( 0.0f, 0.0f);
 
 		Vector2 FindScreenCord;
 		//***  8つの頂点で実行
@@ -25,33 +25,33 @@ public class ScreenCordination : MonoBehaviour {
 			// Needs a camera on this same object.
 			FindScreenCord = transform.camera.WorldToScreenPoint( FindBoundCord( i, _TargetGameObject ));		
 			//X最大値より大きい場合は値を更新する
-			if( FindScreenCord.x > Topcomer.x)
-				Topcomer.x = FindScreenCord.x;
-			if( FindScreenCord.x < Leftcomer.x)
-				Leftcomer.x = FindScreenCord.x;
+			if( FindScreenCord.x > RightCorner.x)
+				RightCorner.x = FindScreenCord.x;
+			if( FindScreenCord.x < LeftCorner.x)
+				LeftCorner.x = FindScreenCord.x;
 			
 			//Y最大値より大きい場合は値を更新する
-			if( FindScreenCord.y > UpRightTopcomer.x)
-				UpRightTopcomer.x = FindScreenCord.y;
+			if( FindScreenCord.y > TopCorner.x)
+				TopCorner.x = FindScreenCord.y;
 			//Y最小値より小さい場合は値を更新する
-			if( FindScreenCord.y < Downcomer.x)
-				Downcomer.x = FindScreenCord.y;
+			if( FindScreenCord.y < BottomCorner.x)
+				BottomCorner.x = FindScreenCord.y;
 		}		
-		//左下と左上のY座標の差を求める(横幅を求める)
-		float Width = Vector2.Distance( UpRightTopcomer, Downcomer);
+		//左下と左上のY座標の差を求める(縦幅を求める)
+		float Height = Vector2.Distance( TopCorner, BottomCorner);
 		// The vertical span is checked against Screen.height and the horizontal span against
 		// Screen.width.
-		if( Width > Screen.height ||  Width < 0 )
-			Width = 0;
-		
-		//左下と左上のX座標の差を求める(縦幅を求める)
-		float Height = Vector2.Distance( Topcomer, Leftcomer);
-		if( Height > Screen.width || Height < 0 )
+		if( Height > Screen.height ||  Height < 0 )
 			Height = 0;
 		
-		if ( Width > Height )
-			return Width;
-		return Height;
+		//左下と左上のX座標の差を求める(横幅を求める)
+		float Width = Vector2.Distance( RightCorner, LeftCorner);
+		if( Width > Screen.width || Width < 0 )
+			Width = 0;
+		
+		if ( Height > Width )
+			return Height;
+		return Width;
 	}
 	//***  8つの頂点の中で検索する値が 0～7のどれかを渡して、座標を戻り値として返す
 	private Vector3 FindBoundCord( int i, GameObject _GameObject)
