@@ -28,13 +28,13 @@ public class Number : MonoBehaviour {
 		{
 			string subNumber= sNumber.Substring(i,1);
 			// Each digit 0-9 indexes arrSpriteNumber, so it needs ten sprites in digit order.
-			int numberX= int.Parse(subNumber);
+			int digit= int.Parse(subNumber);
 
 			// Only the first five digits get a slot; any later digits are dropped.
 			if(i<5)
 			{
 				GameObject obj = arrObjectNumber[i];
-				obj.GetComponent<SpriteRenderer>().sprite = arrSpriteNumber[numberX];
+				obj.GetComponent<SpriteRenderer>().sprite = arrSpriteNumber[digit];
 				obj.SetActive(true);
 			}
 		}
@@ -42,7 +42,7 @@ public class Number : MonoBehaviour {
 	}
 	/// <summary>
 	/// Centres the digits in the slots: the start slot is 3 for 1-2 digits, 2 for 3-4, 1 for 5-6
-	/// and 0 for 7. For example, 123 fills slots 2, 3 and 4. Longer numbers keep len1/2 - len/2.
+	/// and 0 for 7. For example, 123 fills slots 2, 3 and 4. Longer numbers keep slots/2 - len/2.
 	/// </summary>
 	public void showNumber()
 	{
@@ -50,9 +50,9 @@ public class Number : MonoBehaviour {
 		
 		string sNumber = number.ToString ();
 		int len = sNumber.Length;
-		int len1 = arrObjectNumber.Length;
+		int slots = arrObjectNumber.Length;
 		
-		int x = len1 / 2 - len / 2;
+		int x = slots / 2 - len / 2;
 		if (len == 1 || len == 2) {
 			x=3;
 		} else if (len == 3 || len == 4) {
@@ -66,10 +66,10 @@ public class Number : MonoBehaviour {
 		for(int i=0;i< len;i++)
 		{
 			string subNumber= sNumber.Substring(i,1);
-			int numberX= int.Parse(subNumber);
+			int digit= int.Parse(subNumber);
 			
 					GameObject obj = arrObjectNumber[x];
-					obj.GetComponent<SpriteRenderer>().sprite = arrSpriteNumber[numberX];
+					obj.GetComponent<SpriteRenderer>().sprite = arrSpriteNumber[digit];
 					obj.SetActive(true);
 		
 			x++;
