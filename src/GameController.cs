@@ -339,8 +339,6 @@ public class GameController : MyBehaviour
 		{
 			Utils.PlayOneShot(audio, audio_click1);
 			int len = arrAnswer1.Count;
-			index1 = 0;
-			index2 = 0;
 			string st = myName.Replace ("answer2", string.Empty);
 			st = st.Trim ();
 			index2 = int.Parse (st);
